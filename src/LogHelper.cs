@@ -61,10 +61,9 @@ namespace Brarolio.Helper
         {
             // SqlException derives from Exception, so this logs exactly as the general overload
             // does.
-            Exception ex = (Exception)exc;
-            string message = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
+            string message = exc.InnerException != null ? exc.InnerException.Message : exc.Message;
 
-            logger.Error("Message: " + message + Environment.NewLine + "Stack Trace: " + ex.StackTrace);
+            logger.Error("Message: " + message + Environment.NewLine + "Stack Trace: " + exc.StackTrace);
         }
         
 
